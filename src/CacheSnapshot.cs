@@ -1,0 +1,176 @@
+using System;
+using System.Collections;
+namespace App {
+	
+	public sealed class CacheSnapshot :IObserver, IRankedObserver{
+		public Int32 ItemCount;
+
+		public Int32 Offset;
+
+		public ItemList Index;
+
+		public Int32 Marker;
+
+		public ConfigPacket Options;
+
+		public Int32 Depth;
+
+		public ExtraData Tags;
+
+		public ArrayList Entries;
+
+		public TileInfo Payload;
+
+		public SnapshotHeader Header;
+		
+		private static String DefaultKey = StringTable.GetString(599);
+		[System.Runtime.CompilerServices.SpecialName]
+		public Int32 Priority() {
+			return PacketOpcodes.Opcode1361;
+		}
+		
+
+		public void Subscribe(AmfBuffer buffer) {
+			FileHeader fileHeader=null;
+			LinkedEntry linkedEntry=null;
+			Header=new SnapshotHeader(); 
+			Header.IsActive= buffer.ReadBoolean(); 
+			Header.Revision= buffer.ReadInt32(); 
+			Offset= buffer.ReadInt32(); 
+			Marker= buffer.ReadInt32(); 
+			Depth= buffer.ReadInt32(); 
+			Header.Source= buffer.ReadString(); 
+			Header.Comment= buffer.ReadString(); 
+			Header.Title= buffer.ReadString(); 
+			Header.Creator= buffer.ReadString(); 
+			Header.Description= buffer.ReadString(); 
+			Header.FileCount= buffer.ReadInt32(); 
+			Header.Files= Loader.Call(Header.FileCount); 
+			for(Int32 index=0; index<Header.FileCount; index++){ 
+				fileHeader= new FileHeader() ;
+				fileHeader.Owner= buffer.ReadString(); 
+				fileHeader.Name= buffer.ReadString(); 
+				fileHeader.Title= buffer.ReadString(); 
+				fileHeader.FileName= buffer.ReadString(); 
+				fileHeader.Comment= buffer.ReadString(); 
+				fileHeader.Author= buffer.ReadString(); 
+				fileHeader.VersionMadeBy= buffer.ReadInt32(); 
+				fileHeader.CompressionMethod= buffer.ReadInt32(); 
+				FileHeader current=fileHeader;
+                DateTime epoch = Willow.Call(StringTable.GetString(570));
+                current.ModifiedTime = SingletonHolder0132.Call(ref epoch,buffer.ReadDouble());
+				fileHeader.ExternalAttributes= buffer.ReadInt32(); 
+				fileHeader.VersionNeeded= buffer.ReadInt32(); 
+				fileHeader.IsTextFile= buffer.ReadBoolean(); 
+				fileHeader.IsLinked= buffer.ReadBoolean(); 
+				fileHeader.IsSystem= buffer.ReadBoolean(); 
+				fileHeader.HasDataDescriptor= buffer.ReadBoolean(); 
+				fileHeader.IsReadOnly= buffer.ReadBoolean(); 
+				fileHeader.IsSigned= buffer.ReadBoolean(); 
+				fileHeader.IsEncrypted= buffer.ReadBoolean(); 
+				fileHeader.HasExtra= buffer.ReadBoolean(); 
+				fileHeader.IsTemporary= buffer.ReadBoolean(); 
+				fileHeader.IsHidden= buffer.ReadBoolean(); 
+				fileHeader.IsUtf8= buffer.ReadBoolean(); 
+				fileHeader.DiskNumber= buffer.ReadSByte(); 
+				fileHeader.HasComment= buffer.ReadBoolean(); 
+				fileHeader.IsStrong= buffer.ReadBoolean(); 
+				BrassGateHolder.Invoke(Header.Files,index,fileHeader);
+			}
+			Int32 entryCount = buffer.ReadInt32(); 
+			Entries= Loader.Call(entryCount); 
+			for(Int32 index=0; index<entryCount; index++){ 
+				linkedEntry= new LinkedEntry() ;
+				linkedEntry.Path= buffer.ReadString(); 
+				linkedEntry.Target= buffer.ReadString(); 
+                LinkedEntry currentLink=linkedEntry;
+                DateTime epoch = Willow.Call(StringTable.GetString(570));
+                currentLink.ModifiedTime = SingletonHolder0132.Call(ref epoch,buffer.ReadDouble());
+				BrassGateHolder.Invoke(Entries,index,linkedEntry);
+			}
+			ItemCount= buffer.ReadSByte(); 
+			Payload= new TileInfo();
+			Payload.Version= (Int16)ItemCount;
+			Options= new ConfigPacket();
+			Tags= new ExtraData();
+			Index= new ItemList();
+			Payload.Deserialize(buffer,false);
+			Options.Deserialize(buffer);
+			Tags.Deserialize(buffer);
+			sbyte itemCount= buffer.ReadSByte(); 
+			Index.Items= Loader.Call(itemCount); 
+			for(Int32 index=0; index<itemCount; index++){ 
+				BrassGateHolder.Invoke(Index.Items,index,buffer.ReadString() );
+			}
+			Header.Key= buffer.ReadString(); 
+			if (SingletonHolder132.Call(Header.Key,DefaultKey)){ 
+				Header.Key= null; 
+			} 
+		}
+
+		public void Unsubscribe(AmfBuffer buffer) {
+			buffer.WriteBoolean(Header.IsActive); 
+			buffer.WriteInt32(Header.Revision); 
+			buffer.WriteInt32(Offset); 
+			buffer.WriteInt32(Marker); 
+			buffer.WriteInt32(Depth); 
+			buffer.WriteString(Header.Source); 
+			buffer.WriteString(Header.Comment); 
+			buffer.WriteString(Header.Title); 
+			buffer.WriteString(Header.Creator); 
+			buffer.WriteString(Header.Description); 
+			buffer.WriteInt32(Header.FileCount); 
+			foreach( FileHeader fileHeader in Header.Files){ 
+				buffer.WriteString(fileHeader.Owner); 
+				buffer.WriteString(fileHeader.Name); 
+				buffer.WriteString(fileHeader.Title); 
+				buffer.WriteString(fileHeader.FileName); 
+				buffer.WriteString(fileHeader.Comment); 
+				buffer.WriteString(fileHeader.Author); 
+				buffer.WriteInt32(fileHeader.VersionMadeBy); 
+				buffer.WriteInt32(fileHeader.CompressionMethod); 
+				AmfBuffer writer=buffer;
+                TimeSpan elapsed = InternalSelfRef68.Call(ref fileHeader.ModifiedTime, Willow.Call(StringTable.GetString(570)));
+                writer.WriteDouble(Mapper.Call(ref elapsed));
+				buffer.WriteInt32(fileHeader.ExternalAttributes); 
+				buffer.WriteInt32(fileHeader.VersionNeeded); 
+				buffer.WriteBoolean(fileHeader.IsTextFile); 
+				buffer.WriteBoolean(fileHeader.IsLinked); 
+				buffer.WriteBoolean(fileHeader.IsSystem); 
+				buffer.WriteBoolean(fileHeader.HasDataDescriptor); 
+				buffer.WriteBoolean(fileHeader.IsReadOnly); 
+				buffer.WriteBoolean(fileHeader.IsSigned); 
+				buffer.WriteBoolean(fileHeader.IsEncrypted); 
+				buffer.WriteBoolean(fileHeader.HasExtra); 
+				buffer.WriteBoolean(fileHeader.IsTemporary); 
+				buffer.WriteBoolean(fileHeader.IsHidden); 
+				buffer.WriteBoolean(fileHeader.IsUtf8); 
+				buffer.WriteByte((Byte)fileHeader.DiskNumber); 
+				buffer.WriteBoolean(fileHeader.HasComment); 
+				buffer.WriteBoolean(fileHeader.IsStrong); 
+			} 
+			buffer.WriteInt32(SingletonHolder086.Invoke(Entries)); 
+			foreach( LinkedEntry linkedEntry in Entries){ 
+				buffer.WriteString(linkedEntry.Path); 
+				buffer.WriteString(linkedEntry.Target); 
+				AmfBuffer writer=buffer;
+                TimeSpan elapsed = InternalSelfRef68.Call(ref linkedEntry.ModifiedTime, Willow.Call(StringTable.GetString(570)));
+                writer.WriteDouble(Mapper.Call(ref elapsed));
+			} 
+			buffer.WriteByte((Byte)ItemCount); 
+			Payload.Serialize(buffer,false);
+			Options.Serialize(buffer);
+			Tags.Serialize(buffer);
+			buffer.WriteByte((Byte)SingletonHolder086.Invoke(Index.Items)); 
+			foreach( String item in Index.Items){ 
+				buffer.WriteString(item); 
+			} 
+			if (Header.Key==null){ 
+				buffer.WriteString(DefaultKey); 
+			}else{ 
+				buffer.WriteString(Header.Key); 
+			} 
+			 
+		}
+	} 
+} 

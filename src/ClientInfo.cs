@@ -1,0 +1,83 @@
+/*
+ * Describes the client as a message tagged PacketOpcodes.Opcode1313: name, version, platform,
+ * locale, a trusted flag and five integers. It can be both read from and written to an AmfBuffer.
+ * Subscribe and Unsubscribe use the same field order, so a record written by one is restored
+ * exactly by the other.
+ */
+namespace App
+{
+  public sealed class ClientInfo : IObserver, IRankedObserver
+  {
+    public int Depth;
+    public string Platform;
+    public int Flags;
+    public int Extra;
+    public int Height;
+    public bool IsTrusted;
+    public string Version;
+    public string Locale;
+    public string Name;
+    public int Width;
+
+    /// <summary>
+    /// Arguments follow the wire order, not the declaration order: b to g are the four strings and
+    /// the flag, and i to m are Width, Height, Depth, Flags and Extra.
+    /// </summary>
+    public ClientInfo(string b, string e, string f, string g, bool h, int i, int j, int k, int l, int m)
+    {
+      this.Name = b;
+      this.Version = e;
+      this.Platform = f;
+      this.Locale = g;
+      this.IsTrusted = h;
+      this.Width = i;
+      this.Height = j;
+      this.Depth = k;
+      this.Flags = l;
+      this.Extra = m;
+    }
+
+    /// <summary>
+    /// Leaves every field at its default until Subscribe fills them from a buffer.
+    /// </summary>
+    public ClientInfo()
+    {
+    }
+
+    public int Priority()
+    {
+      return PacketOpcodes.Opcode1313;
+    }
+
+    public void Subscribe(AmfBuffer b)
+    {
+      this.Name = b.ReadUtf();
+      this.Version = b.ReadUtf();
+      this.Platform = b.ReadUtf();
+      this.Locale = b.ReadUtf();
+      this.IsTrusted = b.ReadBoolean();
+      this.Width = b.ReadInt();
+      this.Height = b.ReadInt();
+      this.Depth = b.ReadInt();
+      this.Flags = b.ReadInt();
+      this.Extra = b.ReadInt();
+    }
+
+    /// <summary>
+    /// Any change to this order must be made in Subscribe as well, or reads will shift.
+    /// </summary>
+    public void Unsubscribe(AmfBuffer b)
+    {
+      b.WriteUtf(this.Name);
+      b.WriteUtf(this.Version);
+      b.WriteUtf(this.Platform);
+      b.WriteUtf(this.Locale);
+      b.WriteBoolean(this.IsTrusted);
+      b.WriteInt(this.Width);
+      b.WriteInt(this.Height);
+      b.WriteInt(this.Depth);
+      b.WriteInt(this.Flags);
+      b.WriteInt(this.Extra);
+    }
+  }
+}

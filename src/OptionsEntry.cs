@@ -1,0 +1,43 @@
+/*
+ * An options message that carries version and channel strings and two flags, written to an
+ * AmfBuffer under PacketOpcodes.Opcode4624.
+ */
+namespace App
+{
+  public sealed class OptionsEntry : IObserver, IRankedObserver
+  {
+    private bool isEnabled;
+    private string channel;
+    private bool isDefault;
+    private string version;
+
+    public OptionsEntry(string b, string e, bool f, bool g)
+    {
+      this.version = b;
+      this.channel = e;
+      this.isEnabled = f;
+      this.isDefault = g;
+    }
+
+    public int Priority()
+    {
+      return PacketOpcodes.Opcode4624;
+    }
+
+    public void Subscribe(AmfBuffer b)
+    {
+    }
+
+    /// <summary>
+    /// Writes version, then channel, then the two booleans. Subscribe reads nothing, so the fields
+    /// stay as constructed.
+    /// </summary>
+    public void Unsubscribe(AmfBuffer b)
+    {
+      b.WriteUtf(this.version);
+      b.WriteUtf(this.channel);
+      b.WriteBoolean(this.isEnabled);
+      b.WriteBoolean(this.isDefault);
+    }
+  }
+}

@@ -1,0 +1,39 @@
+/*
+ * A server host, port and path, written as a message whose id comes from PacketOpcodes.Opcode1808.
+ */
+namespace App
+{
+  public sealed class ServerAddress : IObserver, IRankedObserver
+  {
+    public string Host;
+    public int Port;
+    public string Path;
+
+    public ServerAddress(string b, int e, string f)
+    {
+      this.Host = b;
+      this.Port = e;
+      this.Path = f;
+    }
+
+    public int Priority()
+    {
+      return PacketOpcodes.Opcode1808;
+    }
+
+    public void Subscribe(AmfBuffer b)
+    {
+    }
+
+    /// <summary>
+    /// Writes host, then path, then port, which differs from the constructor's order, so the
+    /// reading side must follow this order.
+    /// </summary>
+    public void Unsubscribe(AmfBuffer b)
+    {
+      b.WriteUtf(this.Host);
+      b.WriteUtf(this.Path);
+      b.WriteInt(this.Port);
+    }
+  }
+}
