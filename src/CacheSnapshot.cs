@@ -103,7 +103,7 @@ namespace App {
 				BrassGateHolder.Invoke(Index.Items,index,buffer.ReadString() );
 			}
 			Header.Key= buffer.ReadString(); 
-			if (SingletonHolder132.Call(Header.Key,DefaultKey)){ 
+			if (SingletonHolder132.InvokeStatic(Header.Key,DefaultKey)){ 
 				Header.Key= null; 
 			} 
 		}

@@ -12,11 +12,13 @@ namespace App
 {
     public sealed class CompressionStream
     {
+        // The output fields: where what comes out of a pass is written, for the caller to take.
         public byte[] outputBuffer;
         public int outPos;
         public int outAvail;
         public long totalOut;
 
+        // The input fields: what the caller hands in for a pass to take.
         public byte[] inputBuffer;
         public int inPos;
         public int inAvail;
@@ -149,61 +151,61 @@ namespace App
         }
 
         /// <summary>
-        /// Moves min(inflater.pending, inAvail) bytes from pendingBuffer at pendingOut into
-        /// inputBuffer at inPos and advances both cursors and totalIn. For example, with pending 10
-        /// and inAvail 4 it copies 4 bytes, leaving pending 6 and inAvail 0. When pending reaches
-        /// 0, pendingOut goes back to 0 so the next fill starts at the buffer front.
+        /// Moves min(deflater.pending, outAvail) bytes from pendingBuffer at pendingOut into
+        /// outputBuffer at outPos and advances both cursors and totalOut. For example, with pending
+        /// 10 and outAvail 4 it copies 4 bytes, leaving pending 6 and outAvail 0. When pending
+        /// reaches 0, pendingOut goes back to 0 so the next fill starts at the buffer front.
         /// </summary>
         internal void CopyFromWindow()
         {
-            int length = inflater.pending;
-            if (length > inAvail)
-                length = inAvail;
+            int length = deflater.pending;
+            if (length > outAvail)
+                length = outAvail;
             if (length == 0)
                 return;
 
-            Array.Copy(inflater.pendingBuffer,
-              inflater.pendingOut,
-              inputBuffer, inPos, length);
-            inPos += length;
-            inflater.pendingOut += length;
+            Array.Copy(deflater.pendingBuffer,
+              deflater.pendingOut,
+              outputBuffer, outPos, length);
+            outPos += length;
+            deflater.pendingOut += length;
 
-            totalIn += length;
+            totalOut += length;
 
-            inAvail -= length;
-            inflater.pending -= length;
-            if (inflater.pending == 0)
+            outAvail -= length;
+            deflater.pending -= length;
+            if (deflater.pending == 0)
             {
-                inflater.pendingOut = 0;
+                deflater.pendingOut = 0;
             }
         }
 
         /// <summary>
-        /// Copies min(outAvail, size) bytes from outputBuffer at outPos into buffer at start and
-        /// returns that count, or 0 when nothing is available. With outAvail 100 and size 30 it
-        /// returns 30 and leaves outAvail 70. It needs inflater to be set.
+        /// Copies min(inAvail, size) bytes from inputBuffer at inPos into buffer at start and
+        /// returns that count, or 0 when nothing is available. With inAvail 100 and size 30 it
+        /// returns 30 and leaves inAvail 70. It needs deflater to be set.
         /// </summary>
         internal int ReadOutput(byte[] buffer, int start, int size)
         {
-            int length = outAvail;
+            int length = inAvail;
             if (length > size)
                 length = size;
             if (length == 0)
                 return 0;
 
-            outAvail -= length;
+            inAvail -= length;
 
             // The Adler-32 checksum runs over the bytes before they are copied out, and only when
-            // inflater.noHeader is 0.
-            if (inflater.noHeader == 0)
+            // deflater.noHeader is 0.
+            if (deflater.noHeader == 0)
             {
                 checksum = checksumTracker.Update(checksum,
-                  outputBuffer, outPos, length);
+                  inputBuffer, inPos, length);
             }
 
-            Array.Copy(outputBuffer, outPos, buffer, start, length);
-            outPos += length;
-            totalOut += length;
+            Array.Copy(inputBuffer, inPos, buffer, start, length);
+            inPos += length;
+            totalIn += length;
             return length;
         }
         /// <summary>

@@ -8,7 +8,7 @@ namespace App
 {
 	internal sealed class HuffmanTables
 	{
-		private const int MaxTableEntries = 1440;
+		internal const int MaxTableEntries = 1440;
 		private const int ResultOk = 0;
 		private const int ResultStreamEnd = 1;
 		private const int ResultNeedDictionary = 2;
@@ -338,6 +338,39 @@ namespace App
 			literalTable[0] = FixedLiteralCodes;
 			distanceTable[0] = FixedDistanceCodes;
 			return 0;
+		}
+
+		static HuffmanTables()
+		{
+			// RFC 1951, 3.2.5. The two length symbols past 285 are never sent: 112 extra bits make
+			// their operation 192, an invalid code.
+			LengthBaseTable = new int[] { 3, 4, 5, 6, 7, 8, 9, 10, 11, 13, 15, 17, 19, 23, 27, 31, 35, 43, 51, 59, 67, 83, 99, 115, 131, 163, 195, 227, 258, 0, 0 };
+			LengthExtraBits = new int[] { 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 4, 4, 4, 4, 5, 5, 5, 5, 0, 112, 112 };
+			DistanceBaseTable = new int[] { 1, 2, 3, 4, 5, 7, 9, 13, 17, 25, 33, 49, 65, 97, 129, 193, 257, 385, 513, 769, 1025, 1537, 2049, 3073, 4097, 6145, 8193, 12289, 16385, 24577 };
+			DistanceExtraBits = new int[] { 0, 0, 0, 0, 1, 1, 2, 2, 3, 3, 4, 4, 5, 5, 6, 6, 7, 7, 8, 8, 9, 9, 10, 10, 11, 11, 12, 12, 13, 13 };
+			// The fixed code of RFC 1951, 3.2.6.
+			int[] lengths = new int[288];
+			for (int symbol = 0; symbol < 288; symbol++)
+			{
+				lengths[symbol] = symbol < 144 ? 8 : symbol < 256 ? 9 : symbol < 280 ? 7 : 8;
+			}
+			FixedLiteralCodes = BuildFixedTable(lengths, 288, 257, LengthBaseTable, LengthExtraBits, 9);
+			for (int symbol = 0; symbol < 30; symbol++)
+			{
+				lengths[symbol] = 5;
+			}
+			FixedDistanceCodes = BuildFixedTable(lengths, 30, 0, DistanceBaseTable, DistanceExtraBits, 5);
+		}
+
+		/// <summary>
+		/// The root table starts at slot 0. The fixed distance code leaves two of its 32 codes
+		/// unused, so its build reports an incomplete code and fills those slots as invalid.
+		/// </summary>
+		private static int[] BuildFixedTable(int[] lengths, int count, int simpleCount, int[] baseValues, int[] extraBits, int bits)
+		{
+			int[] table = new int[MaxTableEntries * 3];
+			BuildHuffmanTable(lengths, 0, count, simpleCount, baseValues, extraBits, new int[1], new int[] { bits }, table, new int[1], new int[count]);
+			return table;
 		}
 
 		public HuffmanTables()

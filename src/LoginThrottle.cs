@@ -88,7 +88,7 @@ namespace App
 					if (!f)
 					{
 						ProtectedSelfRef64.InvokeInstance(blockedSince, packetId, Decoder2.InvokeStatic());
-						AppBootstrap.GetConnection().CurrentDocumentHolder.MessageLog.Write(StringTable.GetString(27222));
+						AppBootstrap.GetConnection().CurrentDocumentHolder.MessageLog.AppendLog(StringTable.GetString(27222));
 						return true;
 					}
 				}

@@ -6,10 +6,10 @@ namespace App
 {
 	public sealed class NativeStringConverter
 	{
-		private const int MapHiragana = 256;
-		private const int MapKatakana = 512;
-		private const int MapSimplifiedChinese = 1048576;
-		private const int MapTraditionalChinese = 2097152;
+		private const int MapHiragana = 1048576;
+		private const int MapKatakana = 2097152;
+		private const int MapSimplifiedChinese = 33554432;
+		private const int MapTraditionalChinese = 67108864;
 		private const int MapHalfWidth = 4194304;
 		private const int MapFullWidth = 8388608;
 		[DllImport("kernel32.dll", EntryPoint = "LCMapStringA", SetLastError = true)]
@@ -19,40 +19,40 @@ namespace App
 		public NativeStringConverter()
 		{
 		}
-		private static Encoding encoding = Encoding.GetEncoding("iso-8859-5");
+		private static Encoding encoding = Encoding.UTF8;
 		public static string ToHalfWidth(string b)
 		{
-			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b));
+			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 3 + 1);
 			int result = LCMapString(GetSystemDefaultLCID(), MapHalfWidth, b, -1, stringBuilder, stringBuilder.Capacity);
 			return stringBuilder.ToString().Replace("\0", "");
 		}
 		public static string ToFullWidth(string b)
 		{
-			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 2);
+			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 3 + 1);
 			int result = LCMapString(GetSystemDefaultLCID(), MapFullWidth, b, -1, stringBuilder, stringBuilder.Capacity);
 			return stringBuilder.ToString().Replace("\0", "");
 		}
 		public static string ToKatakana(string b)
 		{
-			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b));
+			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 3 + 1);
 			int result = LCMapString(GetSystemDefaultLCID(), MapKatakana, b, -1, stringBuilder, stringBuilder.Capacity);
 			return stringBuilder.ToString().Replace("\0", "");
 		}
 		public static string ToHiragana(string b)
 		{
-			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b));
+			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 3 + 1);
 			int result = LCMapString(GetSystemDefaultLCID(), MapHiragana, b, -1, stringBuilder, stringBuilder.Capacity);
 			return stringBuilder.ToString().Replace("\0", "");
 		}
 		public static string ToTraditionalChinese(string b)
 		{
-			StringBuilder stringBuilder = new StringBuilder(b.Length * 2);
+			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 3 + 1);
 			int result = LCMapString(GetSystemDefaultLCID(), MapTraditionalChinese, b, -1, stringBuilder, stringBuilder.Capacity);
 			return stringBuilder.ToString().Replace("\0", "");
 		}
 		public static string ToSimplifiedChinese(string b)
 		{
-			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b));
+			StringBuilder stringBuilder = new StringBuilder(encoding.GetByteCount(b) * 3 + 1);
 			int result = LCMapString(GetSystemDefaultLCID(), MapSimplifiedChinese, b, -1, stringBuilder, stringBuilder.Capacity);
 			return stringBuilder.ToString().Replace("\0", "");
 		}

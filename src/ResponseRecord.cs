@@ -51,21 +51,21 @@ namespace App
       // The page count is read as a signed byte. Zero or a negative value skips the loop and
       // leaves Table and Entries as newly created.
       int num1 = (int) b.ReadSByte();
-      this.Table = TidalGateHolder.Create();
-      this.Entries = SingletonHolder077.Create();
+      this.Table = TidalGateHolder.InvokeStatic();
+      this.Entries = SingletonHolder077.Call();
       for (int index1 = 0; index1 < num1; ++index1)
       {
         PagedResult page = new PagedResult();
         // Each new page is passed with its index and Table to ProtectedSelfRef64 before its fields
         // are read. Each page also passes one integer to Entries.
-        ProtectedSelfRef64.Invoke((object) this.Table, (object) index1, (object) page);
+        ProtectedSelfRef64.InvokeInstance((object) this.Table, (object) index1, (object) page);
         ProtectedSelfRef135.Invoke((object) this.Entries, (object) b.ReadInt());
         page.TotalCount = b.ReadSByte();
         page.PageNumber = b.ReadSByte();
         // A per-page item count, then that many signed bytes. For example, a count of 3 reads 3
         // more bytes into page.Items.
         int num2 = (int) b.ReadSByte();
-        page.Items = Loader.Create(num2);
+        page.Items = Loader.Call(num2);
         for (int index2 = 0; index2 < num2; ++index2)
           ProtectedSelfRef135.Invoke((object) page.Items, (object) b.ReadSByte());
       }

@@ -19,13 +19,13 @@ namespace App
 		}
 		public void Subscribe(AmfBuffer b)
 		{
-			Value = b.GetValue();
+			Value = b.ReadUtf();
 		}
 		public void Unsubscribe(AmfBuffer b)
 		{
-			b.SetByte((byte)(name.Length + 1));
-			b.SetStr(name);
-			b.SetBit(false);
+			b.WriteByte((byte)(name.Length + 1));
+			b.WriteUtfBytes(name);
+			b.WriteBoolean(false);
 		}
 	}
 }

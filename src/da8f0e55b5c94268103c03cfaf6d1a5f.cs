@@ -40,18 +40,18 @@ namespace App
 
 		public void Unsubscribe(AmfBuffer stream)
 		{
-			stream.c4575fafe763d824b48b9a90871baf64c(this.Text);
+			stream.WriteUtf(this.Text);
 			bool flag = this.Payload == null;
 			if (flag)
 			{
-				stream.cdebf670ae611a8cde3197e59026d9948(-1);
+				stream.WriteShort(-1);
 			}
 			else
 			{
-				this.Payload.c0461016ba1d92ac31acfd8853f062f9c(0L);
-				stream.cdebf670ae611a8cde3197e59026d9948((short)this.Payload.c42bbcb944785c512df2a37181eed0222());
+				this.Payload.Seek(0L);
+				stream.WriteShort((short)this.Payload.Length());
 			}
-			stream.c501765dba6ed0097469232593fb7e287(false);
+			stream.WriteBoolean(false);
 		}
 
 		public string Text;
@@ -82,20 +82,20 @@ namespace App
 
 		public void Subscribe(AmfBuffer stream)
 		{
-			this.Label = stream.cd71e7440321a2f2668686ea1a8738e2f();
-			this.Index = stream.c621b54f3f952b113a8a414eda634f4aa();
-			this.Left = stream.cc99fd2ca372b274cb9e84cbc5b4426ae();
-			this.Top = stream.cc99fd2ca372b274cb9e84cbc5b4426ae();
-			this.Right = stream.cc99fd2ca372b274cb9e84cbc5b4426ae();
+			this.Label = stream.ReadUtf();
+			this.Index = stream.ReadByte();
+			this.Left = stream.ReadInt();
+			this.Top = stream.ReadInt();
+			this.Right = stream.ReadInt();
 		}
 
 		public void Unsubscribe(AmfBuffer stream)
 		{
-			stream.c4575fafe763d824b48b9a90871baf64c(this.Label);
-			stream.c54c868410b906643fd9afe95894f9891((byte)this.Index);
-			stream.cdd0df49ca2eb903e59869cc957f8454b(this.Left);
-			stream.cdd0df49ca2eb903e59869cc957f8454b(this.Top);
-			stream.cdd0df49ca2eb903e59869cc957f8454b(this.Right);
+			stream.WriteUtf(this.Label);
+			stream.WriteByte((byte)this.Index);
+			stream.WriteInt(this.Left);
+			stream.WriteInt(this.Top);
+			stream.WriteInt(this.Right);
 		}
 
 		public string Label;
@@ -121,18 +121,18 @@ namespace App
 
 		public void Subscribe(AmfBuffer stream)
 		{
-			this.Width = stream.cc99fd2ca372b274cb9e84cbc5b4426ae();
-			this.Name = stream.cd71e7440321a2f2668686ea1a8738e2f();
-			this.Enabled = stream.cbc385454960646bf5745270298e09150();
-			this.Level = stream.cc99fd2ca372b274cb9e84cbc5b4426ae();
+			this.Width = stream.ReadInt();
+			this.Name = stream.ReadUtf();
+			this.Enabled = stream.ReadBoolean();
+			this.Level = stream.ReadInt();
 		}
 
 		public void Unsubscribe(AmfBuffer stream)
 		{
-			stream.cdd0df49ca2eb903e59869cc957f8454b(this.Width);
-			stream.c4575fafe763d824b48b9a90871baf64c(this.Name);
-			stream.c501765dba6ed0097469232593fb7e287(this.Enabled);
-			stream.cdd0df49ca2eb903e59869cc957f8454b(this.Level);
+			stream.WriteInt(this.Width);
+			stream.WriteUtf(this.Name);
+			stream.WriteBoolean(this.Enabled);
+			stream.WriteInt(this.Level);
 		}
 
 		public int Level;
@@ -247,11 +247,11 @@ namespace App
 
 		public void ReadFrom(AmfBuffer stream)
 		{
-			this.First = stream.c621b54f3f952b113a8a414eda634f4aa();
-			this.Second = stream.c621b54f3f952b113a8a414eda634f4aa();
-			this.Third = stream.c621b54f3f952b113a8a414eda634f4aa();
-			this.Fourth = stream.c621b54f3f952b113a8a414eda634f4aa();
-			this.Fifth = stream.c621b54f3f952b113a8a414eda634f4aa();
+			this.First = stream.ReadByte();
+			this.Second = stream.ReadByte();
+			this.Third = stream.ReadByte();
+			this.Fourth = stream.ReadByte();
+			this.Fifth = stream.ReadByte();
 		}
 
 		public int First;
@@ -471,7 +471,7 @@ namespace App
 						{
 							int mainIndex = mainRow + l * bytesPerPixel;
 							int patternIndex = patternRow + l * bytesPerPixel;
-							if (transparentColor != Color.Empty && (array2[patternIndex] != transparentColor.B || array2[patternIndex + 1] != transparentColor.G || array2[patternIndex + 2] != transparentColor.R))
+							if (transparentColor != Color.Empty && array2[patternIndex] == transparentColor.B && array2[patternIndex + 1] == transparentColor.G && array2[patternIndex + 2] == transparentColor.R)
 							{
 								if (array[mainIndex] == transparentColor.B && array[mainIndex + 1] == transparentColor.G && array[mainIndex + 2] == transparentColor.R)
 								{

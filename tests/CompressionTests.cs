@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using Xunit;
+
+namespace App.Tests
+{
+	public class CompressionTests
+	{
+		private const int Ok = 0;
+		private const int StreamEnd = 1;
+		private const int DataError = -3;
+		private const int Finish = 4;
+		private readonly StreamCompressor compressor = new StreamCompressor();
+
+		/// <summary>
+		/// About 200 KB: runs of random bytes between runs of repeated words, near and far.
+		/// </summary>
+		private static byte[] Mixed()
+		{
+			Random random = new Random(1);
+			MemoryStream data = new MemoryStream();
+			byte[] noise = new byte[300];
+			while (data.Length < 200000)
+			{
+				random.NextBytes(noise);
+				data.Write(noise, 0, random.Next(noise.Length));
+				byte[] words = Encoding.UTF8.GetBytes("stream " + random.Next(50) + " ");
+				for (int repeat = random.Next(1, 40); repeat > 0; repeat--)
+					data.Write(words, 0, words.Length);
+			}
+			return data.ToArray();
+		}
+
+		/// <summary>
+		/// Runs Python's zlib module, the standard zlib, on the given bytes.
+		/// </summary>
+		private static byte[] Zlib(string call, byte[] input)
+		{
+			string source = Path.GetTempFileName();
+			string target = Path.GetTempFileName();
+			File.WriteAllBytes(source, input);
+			ProcessStartInfo start = new ProcessStartInfo("python3", "-c \"import sys, zlib; open(sys.argv[2], 'wb').write(zlib." + call + ")\" " + source + " " + target) { UseShellExecute = false };
+			using (Process process = Process.Start(start))
+			{
+				process.WaitForExit();
+				Assert.Equal(0, process.ExitCode);
+			}
+			return File.ReadAllBytes(target);
+		}
+
+		[Fact]
+		public void StreamCompressorRoundTripsAtBothLevels()
+		{
+			foreach (byte[] data in new[] { new byte[0], Encoding.UTF8.GetBytes("a short text, a short text"), Mixed() })
+			{
+				Assert.Equal(data, compressor.Decompress(compressor.CompressMaximum(data)));
+				Assert.Equal(data, compressor.Decompress(compressor.CompressFast(data)));
+			}
+		}
+
+		[Fact]
+		public void CompressMaximumIsReadByZlib()
+		{
+			byte[] data = Mixed();
+			byte[] compressed = compressor.CompressMaximum(data);
+			Assert.True(compressed.Length < data.Length / 2);
+			Assert.Equal(data, Zlib("decompress(open(sys.argv[1], 'rb').read())", compressed));
+		}
+
+		[Theory]
+		[InlineData(9, 200000)]
+		[InlineData(9, 40)]
+		[InlineData(0, 70000)]
+		public void DecompressReadsZlibStreamsOfEachBlockType(int level, int size)
+		{
+			byte[] data = new byte[size];
+			Array.Copy(Mixed(), data, size);
+			Assert.Equal(data, compressor.Decompress(Zlib("compress(open(sys.argv[1], 'rb').read(), " + level + ")", data)));
+		}
+
+		[Fact]
+		public void CompressionStreamWorksWithAFewBytesOfOutputPerCall()
+		{
+			byte[] data = Mixed();
+			CompressionStream stream = new CompressionStream();
+			Assert.Equal(Ok, stream.Initialize(6));
+			stream.inputBuffer = data;
+			stream.inAvail = data.Length;
+			MemoryStream compressed = new MemoryStream();
+			byte[] output = new byte[3];
+			int result;
+			do
+			{
+				stream.outputBuffer = output;
+				stream.outPos = 0;
+				stream.outAvail = output.Length;
+				result = stream.Deflate(Finish);
+				compressed.Write(output, 0, stream.outPos);
+			}
+			while (result == Ok);
+			Assert.Equal(StreamEnd, result);
+			Assert.Equal(Ok, stream.DeflateEnd());
+
+			Assert.Equal(Ok, stream.InitializeInflate(15));
+			stream.inputBuffer = compressed.ToArray();
+			stream.inPos = 0;
+			stream.inAvail = stream.inputBuffer.Length;
+			MemoryStream inflated = new MemoryStream();
+			do
+			{
+				stream.outputBuffer = output;
+				stream.outPos = 0;
+				stream.outAvail = output.Length;
+				result = stream.Inflate(0);
+				inflated.Write(output, 0, stream.outPos);
+			}
+			while (result == Ok);
+			Assert.Equal(StreamEnd, result);
+			Assert.Equal(Ok, stream.InflateEnd());
+			Assert.Equal(data, inflated.ToArray());
+			Assert.Equal(-2, stream.Inflate(0));
+		}
+
+		[Theory]
+		[InlineData(0, 0x79)]
+		[InlineData(-1, 0x01)]
+		[InlineData(2, 0xFF)]
+		[InlineData(20, 0xFF)]
+		public void CorruptInputGivesDataErrorAndAMessage(int index, int value)
+		{
+			byte[] data = compressor.CompressMaximum(Mixed());
+			data[index < 0 ? data.Length + index : index] ^= (byte)value;
+			CompressionStream stream = new CompressionStream();
+			stream.InitializeInflate(15);
+			stream.inputBuffer = data;
+			stream.inAvail = data.Length;
+			stream.outputBuffer = new byte[300000];
+			stream.outAvail = stream.outputBuffer.Length;
+			Assert.Equal(DataError, stream.Inflate(0));
+			Assert.NotNull(stream.Message);
+			Assert.Throws<InvalidDataException>(() => compressor.Decompress(data));
+		}
+	}
+}
