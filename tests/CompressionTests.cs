@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -34,14 +35,15 @@ namespace App.Tests
 		}
 
 		/// <summary>
-		/// Runs Python's zlib module, the standard zlib, on the given bytes.
+		/// Runs Python's zlib module, the standard zlib: gives the bytes of the expression, in
+		/// which data stands for the input.
 		/// </summary>
-		private static byte[] Zlib(string call, byte[] input)
+		private static byte[] Zlib(string expression, byte[] input)
 		{
 			string source = Path.GetTempFileName();
 			string target = Path.GetTempFileName();
 			File.WriteAllBytes(source, input);
-			ProcessStartInfo start = new ProcessStartInfo("python3", "-c \"import sys, zlib; open(sys.argv[2], 'wb').write(zlib." + call + ")\" " + source + " " + target) { UseShellExecute = false };
+			ProcessStartInfo start = new ProcessStartInfo("python3", "-c \"import sys, zlib; data = open(sys.argv[1], 'rb').read(); open(sys.argv[2], 'wb').write(" + expression + ")\" " + source + " " + target) { UseShellExecute = false };
 			using (Process process = Process.Start(start))
 			{
 				process.WaitForExit();
@@ -66,7 +68,7 @@ namespace App.Tests
 			byte[] data = Mixed();
 			byte[] compressed = compressor.CompressMaximum(data);
 			Assert.True(compressed.Length < data.Length / 2);
-			Assert.Equal(data, Zlib("decompress(open(sys.argv[1], 'rb').read())", compressed));
+			Assert.Equal(data, Zlib("zlib.decompress(data)", compressed));
 		}
 
 		[Theory]
@@ -77,7 +79,7 @@ namespace App.Tests
 		{
 			byte[] data = new byte[size];
 			Array.Copy(Mixed(), data, size);
-			Assert.Equal(data, compressor.Decompress(Zlib("compress(open(sys.argv[1], 'rb').read(), " + level + ")", data)));
+			Assert.Equal(data, compressor.Decompress(Zlib("zlib.compress(data, " + level + ")", data)));
 		}
 
 		[Fact]
@@ -121,6 +123,61 @@ namespace App.Tests
 			Assert.Equal(Ok, stream.InflateEnd());
 			Assert.Equal(data, inflated.ToArray());
 			Assert.Equal(-2, stream.Inflate(0));
+		}
+
+		private static CompressionStream Inflater(byte[] input, int windowBits, byte[] output)
+		{
+			CompressionStream stream = new CompressionStream();
+			Assert.Equal(Ok, stream.InitializeInflate(windowBits));
+			stream.inputBuffer = input;
+			stream.inAvail = input.Length;
+			stream.outputBuffer = output;
+			stream.outAvail = output.Length;
+			return stream;
+		}
+
+		[Fact]
+		public void InflateAsksForAPresetDictionaryAndChecksIt()
+		{
+			byte[] data = Encoding.UTF8.GetBytes("a dictionary of words: " + string.Join(" ", new[] { "stream", "block", "window", "code", "stream block" }));
+			byte[] output = new byte[data.Length];
+			CompressionStream stream = Inflater(Zlib("(lambda c: c.compress(data) + c.flush())(zlib.compressobj(9, zlib.DEFLATED, 15, 9, 0, data[23:]))", data), 15, output);
+			Assert.Equal(2, stream.Inflate(0));
+			byte[] dictionary = new byte[data.Length - 23];
+			Array.Copy(data, 23, dictionary, 0, dictionary.Length);
+			Assert.Equal(DataError, stream.InflateSetDictionary(dictionary, dictionary.Length - 1));
+			Assert.Equal(Ok, stream.InflateSetDictionary(dictionary, dictionary.Length));
+			Assert.Equal(StreamEnd, stream.Inflate(0));
+			Assert.Equal(data, output);
+		}
+
+		[Fact]
+		public void InflateSyncSkipsToTheNextFlushPoint()
+		{
+			byte[] data = Mixed();
+			byte[] output = new byte[data.Length - 5000];
+			CompressionStream stream = Inflater(Zlib("(lambda c: c.compress(data[:5000]) + c.flush(zlib.Z_FULL_FLUSH) + c.compress(data[5000:]) + c.flush())(zlib.compressobj(9, zlib.DEFLATED, -15))", data), -15, output);
+			stream.inPos = 100;
+			stream.inAvail -= 100;
+			Assert.Equal(Ok, stream.InflateSync(0, 0xFFFF));
+			Assert.Equal(StreamEnd, stream.Inflate(0));
+			Assert.Equal(output.Length, stream.outPos);
+			Assert.Equal(data.Skip(5000), output);
+			Assert.Equal(DataError, Inflater(new byte[] { 1, 2, 3 }, -15, output).InflateSync(0, 0xFFFF));
+		}
+
+		[Fact]
+		public void DeflateWriteAndFlushCodeTheBytesHandedOver()
+		{
+			byte[] data = Mixed();
+			CompressionStream stream = new CompressionStream();
+			stream.Initialize(9);
+			stream.outputBuffer = new byte[data.Length];
+			stream.outAvail = data.Length;
+			Assert.Equal(Ok, stream.DeflateWrite(data, 100000));
+			Assert.Equal(Ok, stream.Flush());
+			Assert.Equal(StreamEnd, stream.Deflate(Finish));
+			Assert.Equal(data.Take(100000), compressor.Decompress(stream.outputBuffer.Take(stream.outPos).ToArray()));
 		}
 
 		[Theory]

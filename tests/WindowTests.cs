@@ -167,6 +167,8 @@ namespace App.Tests
 			try
 			{
 				app.OnUi(() => { app.Log.AppendStartupText(); return 0; });
+				// Lets the throttle's first reset pass, so that the attempts fall in one window.
+				Thread.Sleep(100);
 				Assert.False(throttle.RegisterAttempt(PacketIds.PacketId2048));
 				bool[] attempts = Enumerable.Range(0, 5).Select(attempt => throttle.RegisterAttempt(PacketIds.PacketId1058B)).ToArray();
 				Assert.Equal(new[] { false, false, false, false, true }, attempts);
