@@ -60,14 +60,14 @@ namespace App
         {
         }
 
-        static readonly int DefaultWindowBits = 15;
+        static readonly int DefaultLevel = 6;
 
         /// <summary>
-        /// Passes DefaultWindowBits, 15, as the level argument of the overload below.
+        /// Passes DefaultLevel, 6, zlib's default compression level, to the overload below.
         /// </summary>
         public int Initialize()
         {
-            return Initialize(DefaultWindowBits);
+            return Initialize(DefaultLevel);
         }
 
         public int Initialize(int level)

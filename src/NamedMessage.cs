@@ -29,10 +29,12 @@ namespace App
     public void Subscribe(AmfBuffer b)
     {
       this.Name = b.ReadUtf();
-      // When the flag is false, Payload stays empty but not null, so sending it again writes true
-      // followed by zero bytes.
+      // When the flag is false, Payload becomes null, so sending it again writes false.
       if (!b.ReadBoolean())
+      {
+        this.Payload = null;
         return;
+      }
       this.Payload.WriteBytes(b.ReadBytes((int) (b.Length() - b.Position())));
     }
 

@@ -50,6 +50,7 @@ namespace App
 			{
 				this.Payload.Seek(0L);
 				stream.WriteShort((short)this.Payload.Length());
+				stream.WriteBytes(this.Payload.ReadBytes((int)this.Payload.Length()));
 			}
 			stream.WriteBoolean(false);
 		}
@@ -281,7 +282,7 @@ namespace App
 
 		public static bool IsPairTwentyOne(int firstCard, int secondCard)
 		{
-			return CardRules.ClampedRank(firstCard) + CardRules.ClampedRank(secondCard) == 21;
+			return CardRules.ClampedRank(firstCard) + CardRules.ClampedRank(secondCard) == 11 && (CardRules.IsAce(firstCard) || CardRules.IsAce(secondCard));
 		}
 
 		public static int ClampedRank(int card)
@@ -453,6 +454,7 @@ namespace App
 		{
 			Point result = ScreenMatcher.NoMatch;
 			int bytesPerPixel = ScreenMatcher.GetBytesPerPixel(bitmapMain);
+			int patternBytesPerPixel = ScreenMatcher.GetBytesPerPixel(bitmapPattern);
 			byte[] array = ScreenMatcher.GetBitmapBytes(bitmapMain);
 			byte[] array2 = ScreenMatcher.GetBitmapBytes(bitmapPattern);
 			int mainStride = ScreenMatcher.GetStride(bitmapMain);
@@ -470,7 +472,7 @@ namespace App
 						for (int l = 0; l < bitmapPattern.Width && !mismatch; l++)
 						{
 							int mainIndex = mainRow + l * bytesPerPixel;
-							int patternIndex = patternRow + l * bytesPerPixel;
+							int patternIndex = patternRow + l * patternBytesPerPixel;
 							if (transparentColor != Color.Empty && array2[patternIndex] == transparentColor.B && array2[patternIndex + 1] == transparentColor.G && array2[patternIndex + 2] == transparentColor.R)
 							{
 								if (array[mainIndex] == transparentColor.B && array[mainIndex + 1] == transparentColor.G && array[mainIndex + 2] == transparentColor.R)

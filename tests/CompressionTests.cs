@@ -123,6 +123,12 @@ namespace App.Tests
 			Assert.Equal(Ok, stream.InflateEnd());
 			Assert.Equal(data, inflated.ToArray());
 			Assert.Equal(-2, stream.Inflate(0));
+			Assert.Equal(Ok, stream.Initialize());
+			stream.outputBuffer = output;
+			stream.outPos = 0;
+			stream.outAvail = 2;
+			stream.Deflate(0);
+			Assert.Equal(new byte[] { 0x78, 0x9C }, output.Take(2));
 		}
 
 		private static CompressionStream Inflater(byte[] input, int windowBits, byte[] output)

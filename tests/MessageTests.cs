@@ -52,7 +52,7 @@ namespace App.Tests
 			Assert.Equal(new byte[] { 1, 2, 3 }, Bytes(copy.Payload));
 			Assert.Equal(new byte[] { 0, 3, 0x61, 0x62, 0x63, 0 }, Bytes(Written(new NamedMessage("abc", null))));
 			copy = RoundTrip(new NamedMessage("abc", null), new NamedMessage());
-			Assert.Equal(0L, copy.Payload.Length());
+			Assert.Null(copy.Payload);
 		}
 
 		[Fact]
@@ -115,7 +115,7 @@ namespace App.Tests
 			Assert.Equal(new byte[] { 0, 3, 0x31, 0x2E, 0x32, 0, 4, 0x62, 0x65, 0x74, 0x61, 1, 0 }, Bytes(Written(new OptionsEntry("1.2", "beta", true, false))));
 			Assert.Equal(new byte[] { 0, 1, 0x68, 0, 2, 0x2F, 0x70, 0, 0, 0x1F, 0x90 }, Bytes(Written(new ServerAddress("h", 8080, "/p"))));
 			Assert.Equal(new byte[] { 0, 2, 0x68, 0x69 }, Bytes(Written(new TextItem { Text = "hi" })));
-			Assert.Equal(new byte[] { 0, 1, 0x74, 0, 3, 0 }, Bytes(Written(new StreamPacket("t", Buffer(7, 8, 9)))));
+			Assert.Equal(new byte[] { 0, 1, 0x74, 0, 3, 7, 8, 9, 0 }, Bytes(Written(new StreamPacket("t", Buffer(7, 8, 9)))));
 			Assert.Equal(new byte[] { 0, 1, 0x74, 0xFF, 0xFF, 0 }, Bytes(Written(new StreamPacket("t", null))));
 			Assert.Equal(new byte[] { 3, 0x61, 0x62, 0 }, Bytes(Written(new SerializedField("ab"))));
 			Assert.Equal(new byte[] { 0xE3, 0x81, 0x82, 0x7A }, Bytes(Written(new TextMessage2 { Text = "あz" })));

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Net;
 using System.Windows.Forms;
 using Xunit;
@@ -32,6 +33,8 @@ namespace App.Tests
 			Assert.True(CardRules.IsHighRank(10));
 			Assert.False(CardRules.IsHighRank(9));
 			Assert.Equal(10, CardRules.ClampedRank(12));
+			Assert.True(CardRules.IsPairTwentyOne(0, 12));
+			Assert.False(CardRules.IsPairTwentyOne(4, 5));
 		}
 
 		[Fact]
@@ -93,6 +96,12 @@ namespace App.Tests
 				main.SetPixel(20, 10, Color.Blue);
 				Assert.Equal(new Point(20, 10), ScreenMatcher.FindTemplateWithTransparency(main, pattern, Color.Magenta));
 				Assert.Equal(ScreenMatcher.NoMatch, ScreenMatcher.FindTemplateWithTransparency(main, pattern, Color.Empty));
+				using (Bitmap screen = new Bitmap(40, 30, PixelFormat.Format24bppRgb))
+				{
+					using (Graphics graphics = Graphics.FromImage(screen))
+						graphics.DrawImageUnscaled(main, 0, 0);
+					Assert.Equal(new Point(20, 10), ScreenMatcher.FindTemplateWithTransparency(screen, pattern, Color.Magenta));
+				}
 				main.SetPixel(21, 10, Color.Blue);
 				Assert.Equal(ScreenMatcher.NoMatch, ScreenMatcher.FindTemplateWithTransparency(main, pattern, Color.Magenta));
 			}
