@@ -11,14 +11,14 @@ namespace App
 		public static IPAddress ResolveIPv4Address(string host)
 		{
 			IPAddress address = null;
-			// When Resolver fails, the first InterNetwork candidate is returned; if there is none,
-			// address is returned as it stands.
-			if (!Resolver.InvokeStatic(host, ref address))
+			// When host is no address literal, the first InterNetwork address of its host entry is
+			// returned; if there is none, address is returned as it stands.
+			if (!IPAddress.TryParse(host, out address))
 			{
-				IPAddress[] candidates = SingletonHolder0112.InvokeInstance(SingletonHolder066.InvokeStatic(host));
+				IPAddress[] candidates = Dns.GetHostEntry(host).AddressList;
 				foreach (IPAddress candidate in candidates)
 				{
-					if (AddressInspector.InvokeInstance(candidate) == AddressFamily.InterNetwork)
+					if (candidate.AddressFamily == AddressFamily.InterNetwork)
 					{
 						return candidate;
 					}
@@ -30,7 +30,7 @@ namespace App
 
 		public static IPEndPoint ResolveEndPoint(string host, int port)
 		{
-			return SingletonHolder002.InvokeStatic(ResolveIPv4Address(host), port);
+			return new IPEndPoint(ResolveIPv4Address(host), port);
 		}
 
 		public AddressResolver()

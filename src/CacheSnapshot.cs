@@ -45,7 +45,7 @@ namespace App {
 			Header.Creator= buffer.ReadString(); 
 			Header.Description= buffer.ReadString(); 
 			Header.FileCount= buffer.ReadInt32(); 
-			Header.Files= Loader.Call(Header.FileCount); 
+			Header.Files= new ArrayList(Header.FileCount); 
 			for(Int32 index=0; index<Header.FileCount; index++){ 
 				fileHeader= new FileHeader() ;
 				fileHeader.Owner= buffer.ReadString(); 
@@ -56,9 +56,7 @@ namespace App {
 				fileHeader.Author= buffer.ReadString(); 
 				fileHeader.VersionMadeBy= buffer.ReadInt32(); 
 				fileHeader.CompressionMethod= buffer.ReadInt32(); 
-				FileHeader current=fileHeader;
-                DateTime epoch = Willow.Call(StringTable.GetString(570));
-                current.ModifiedTime = SingletonHolder0132.Call(ref epoch,buffer.ReadDouble());
+				fileHeader.ModifiedTime= DateParser.Parse(StringTable.GetString(570)).AddMilliseconds(buffer.ReadDouble()); 
 				fileHeader.ExternalAttributes= buffer.ReadInt32(); 
 				fileHeader.VersionNeeded= buffer.ReadInt32(); 
 				fileHeader.IsTextFile= buffer.ReadBoolean(); 
@@ -75,18 +73,16 @@ namespace App {
 				fileHeader.DiskNumber= buffer.ReadSByte(); 
 				fileHeader.HasComment= buffer.ReadBoolean(); 
 				fileHeader.IsStrong= buffer.ReadBoolean(); 
-				BrassGateHolder.Invoke(Header.Files,index,fileHeader);
+				Header.Files.Insert(index,fileHeader);
 			}
 			Int32 entryCount = buffer.ReadInt32(); 
-			Entries= Loader.Call(entryCount); 
+			Entries= new ArrayList(entryCount); 
 			for(Int32 index=0; index<entryCount; index++){ 
 				linkedEntry= new LinkedEntry() ;
 				linkedEntry.Path= buffer.ReadString(); 
 				linkedEntry.Target= buffer.ReadString(); 
-                LinkedEntry currentLink=linkedEntry;
-                DateTime epoch = Willow.Call(StringTable.GetString(570));
-                currentLink.ModifiedTime = SingletonHolder0132.Call(ref epoch,buffer.ReadDouble());
-				BrassGateHolder.Invoke(Entries,index,linkedEntry);
+				linkedEntry.ModifiedTime= DateParser.Parse(StringTable.GetString(570)).AddMilliseconds(buffer.ReadDouble()); 
+				Entries.Insert(index,linkedEntry);
 			}
 			ItemCount= buffer.ReadSByte(); 
 			Payload= new TileInfo();
@@ -98,12 +94,12 @@ namespace App {
 			Options.Deserialize(buffer);
 			Tags.Deserialize(buffer);
 			sbyte itemCount= buffer.ReadSByte(); 
-			Index.Items= Loader.Call(itemCount); 
+			Index.Items= new ArrayList(itemCount); 
 			for(Int32 index=0; index<itemCount; index++){ 
-				BrassGateHolder.Invoke(Index.Items,index,buffer.ReadString() );
+				Index.Items.Insert(index,buffer.ReadString() );
 			}
 			Header.Key= buffer.ReadString(); 
-			if (SingletonHolder132.InvokeStatic(Header.Key,DefaultKey)){ 
+			if (Header.Key==DefaultKey){ 
 				Header.Key= null; 
 			} 
 		}
@@ -129,9 +125,7 @@ namespace App {
 				buffer.WriteString(fileHeader.Author); 
 				buffer.WriteInt32(fileHeader.VersionMadeBy); 
 				buffer.WriteInt32(fileHeader.CompressionMethod); 
-				AmfBuffer writer=buffer;
-                TimeSpan elapsed = InternalSelfRef68.Call(ref fileHeader.ModifiedTime, Willow.Call(StringTable.GetString(570)));
-                writer.WriteDouble(Mapper.Call(ref elapsed));
+				buffer.WriteDouble(fileHeader.ModifiedTime.Subtract(DateParser.Parse(StringTable.GetString(570))).TotalMilliseconds); 
 				buffer.WriteInt32(fileHeader.ExternalAttributes); 
 				buffer.WriteInt32(fileHeader.VersionNeeded); 
 				buffer.WriteBoolean(fileHeader.IsTextFile); 
@@ -149,19 +143,17 @@ namespace App {
 				buffer.WriteBoolean(fileHeader.HasComment); 
 				buffer.WriteBoolean(fileHeader.IsStrong); 
 			} 
-			buffer.WriteInt32(SingletonHolder086.Invoke(Entries)); 
+			buffer.WriteInt32(Entries.Count); 
 			foreach( LinkedEntry linkedEntry in Entries){ 
 				buffer.WriteString(linkedEntry.Path); 
 				buffer.WriteString(linkedEntry.Target); 
-				AmfBuffer writer=buffer;
-                TimeSpan elapsed = InternalSelfRef68.Call(ref linkedEntry.ModifiedTime, Willow.Call(StringTable.GetString(570)));
-                writer.WriteDouble(Mapper.Call(ref elapsed));
+				buffer.WriteDouble(linkedEntry.ModifiedTime.Subtract(DateParser.Parse(StringTable.GetString(570))).TotalMilliseconds); 
 			} 
 			buffer.WriteByte((Byte)ItemCount); 
 			Payload.Serialize(buffer,false);
 			Options.Serialize(buffer);
 			Tags.Serialize(buffer);
-			buffer.WriteByte((Byte)SingletonHolder086.Invoke(Index.Items)); 
+			buffer.WriteByte((Byte)Index.Items.Count); 
 			foreach( String item in Index.Items){ 
 				buffer.WriteString(item); 
 			} 

@@ -12,21 +12,20 @@ namespace App
 	{
 		public static string ComputeMd5Hex(string text)
 		{
-			MD5CryptoServiceProvider md5 = NobleEchoHolder.InvokeStatic();
-			// SingletonHolder1182 turns text into bytes using SingletonHolder0912's result.
-			byte[] hash = SingletonHolder1182.InvokeInstance(SingletonHolder0912.InvokeStatic(), text);
-			hash = ProtectedSelfRef01.InvokeInstance(md5, hash);
-			StringBuilder builder = Receiver.InvokeStatic();
+			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+			byte[] hash = Encoding.UTF8.GetBytes(text);
+			hash = md5.ComputeHash(hash);
+			StringBuilder builder = new StringBuilder();
 			byte value;
 			byte[] bytes = hash;
 			int index = 0;
 			while (index < bytes.Length)
 			{
 				value = bytes[index];
-				StringBuilder appended = SingletonHolder0402.InvokeInstance(builder, HexFormatter.InvokeInstance(InternalSelfRef04.InvokeStatic(ref value, StringTable.GetString(27239))));
+				builder.Append(value.ToString(StringTable.GetString(27239)).ToLower());
 				index++;
 			}
-			return SilverArchHolder.InvokeInstance(builder);
+			return builder.ToString();
 		}
 	}
 }

@@ -202,7 +202,7 @@ namespace App
 							entry[1] = (byte)bits;
 							work = NumericHelper.ShiftRight(code, skippedBits - bits);
 							entry[2] = tableBase - tableStack[level - 1] - work;
-							InternalSelfRef107.InvokeStatic(entry, 0, table, (tableStack[level - 1] + work) * 3, 3);
+							System.Array.Copy(entry, 0, table, (tableStack[level - 1] + work) * 3, 3);
 						}
 						else
 						{
@@ -233,7 +233,7 @@ namespace App
 					fill = 1 << (length - skippedBits);
 					for (work = NumericHelper.ShiftRight(code, skippedBits); work < tableSize; work += fill)
 					{
-						InternalSelfRef107.InvokeStatic(entry, 0, table, (tableBase + work) * 3, 3);
+						System.Array.Copy(entry, 0, table, (tableBase + work) * 3, 3);
 					}
 
 					// Adds one to code in reversed bit order.

@@ -19,8 +19,8 @@ namespace App
 			attemptCounts = new Hashtable();
 			blockedSince = new Hashtable();
 			workerThread = new Thread(new ThreadStart(ResetLoop));
-			ThreadConfigurator.InvokeInstance(workerThread, true);
-			PaleArchHolder.InvokeInstance(workerThread);
+			workerThread.IsBackground = true;
+			workerThread.Start();
 		}
 
 		private void ResetLoop()
@@ -31,8 +31,8 @@ namespace App
 				{
 					// Replacing the table resets all counts at once, and blockedSince is left
 					// alone.
-					attemptCounts = TidalGateHolder.InvokeStatic();
-					SingletonHolder102.InvokeStatic(500);
+					attemptCounts = new Hashtable();
+					Thread.Sleep(500);
 				}
 			}
 			catch (ThreadAbortException)
@@ -44,7 +44,7 @@ namespace App
 		{
 			if (workerThread != null)
 			{
-				SingletonHolder054.InvokeInstance(workerThread);
+				workerThread.Abort();
 				workerThread = null;
 			}
 
@@ -58,36 +58,36 @@ namespace App
 			bool f = !(packetId == PacketIds.PacketId1058B);
 			if (!f)
 			{
-				f = HashtableValueGetter.InvokeInstance(blockedSince, packetId) == null;
+				f = blockedSince[packetId] == null;
 				if (!f)
 				{
 
-					// Once SingletonHolder1002 holds for the time since the block began and
-					// Journal's 30d value, the block is cleared and false is returned.
-					f = !SingletonHolder1002.InvokeStatic(PaleCaskHolder.InvokeStatic(Decoder2.InvokeStatic(), (DateTime)HashtableValueGetter.InvokeInstance(blockedSince, packetId)), Journal.InvokeStatic(30d));
+					// Once more than 30 seconds have passed since the block began, the block is
+					// cleared and false is returned.
+					f = !(DateTime.Now.Subtract((DateTime)blockedSince[packetId]) > TimeSpan.FromSeconds(30d));
 					if (!f)
 					{
-						ProtectedSelfRef64.InvokeInstance(blockedSince, packetId, null);
+						blockedSince[packetId] = null;
 						return false;
 					}
 
 					return true;
 				}
 
-				f = !(HashtableValueGetter.InvokeInstance(attemptCounts, packetId) == null);
+				f = !(attemptCounts[packetId] == null);
 				if (!f)
 				{
-					ProtectedSelfRef64.InvokeInstance(attemptCounts, packetId, 0);
+					attemptCounts[packetId] = 0;
 				}
 				else
 				{
 					// The first call stores 0, so the fifth call in a window reaches 4 and blocks.
-					count = (int)HashtableValueGetter.InvokeInstance(attemptCounts, packetId) + 1;
-					ProtectedSelfRef64.InvokeInstance(attemptCounts, packetId, count);
+					count = (int)attemptCounts[packetId] + 1;
+					attemptCounts[packetId] = count;
 					f = count < 4;
 					if (!f)
 					{
-						ProtectedSelfRef64.InvokeInstance(blockedSince, packetId, Decoder2.InvokeStatic());
+						blockedSince[packetId] = DateTime.Now;
 						AppBootstrap.GetConnection().CurrentDocumentHolder.MessageLog.AppendLog(StringTable.GetString(27222));
 						return true;
 					}

@@ -62,7 +62,7 @@ namespace App
 		public void Serialize(AmfBuffer buffer, bool withVersion)
 		{
 			if (withVersion)
-				buffer.WriteByte(SingletonHolder0322.Call(Version));
+				buffer.WriteByte(Convert.ToByte(Version));
 		}
 	}
 

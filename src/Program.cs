@@ -1,12 +1,13 @@
 /*
- * Runs two initializers, then flags a switch when SingletonHolder132 accepts any argument. The
- * first two arguments become LastMessage and LastError. The program continues to Subscriber only
+ * Runs two initializers, then flags a switch when any argument equals the switch string. The
+ * first two arguments become LastMessage and LastError. The program runs the application only
  * when CheckLicense passes.
  */
 namespace App
 {
 	using System;
 	using System.Text;
+	using System.Windows.Forms;
 
 	internal static class Program
 	{
@@ -19,14 +20,14 @@ namespace App
 			bool switchFound = false;
 			foreach (string argument in args)
 			{
-				if (SingletonHolder132.InvokeStatic(argument, StringTable.GetString(27211)))
+				if (argument == StringTable.GetString(27211))
 				{
 					switchFound = true;
 				}
 			}
 
-			SingletonHolder062.InvokeStatic();
-			SingletonHolder026.InvokeStatic(false);
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
 			// With fewer than two arguments, LastMessage and LastError keep their earlier values.
 			if (args.Length >= 2)
 			{
@@ -36,9 +37,9 @@ namespace App
 			AppBootstrap.StateHolder.Initialize();
 			if (!AppBootstrap.CheckLicense(switchFound))
 			{
-				SingletonHolder064.InvokeStatic(0);
+				Environment.Exit(0);
 			}
-			else Subscriber.InvokeStatic(AppBootstrap.StateHolder.GetSettingsObject());
+			else Application.Run(AppBootstrap.StateHolder.GetSettingsObject());
 		}
 	}
 }

@@ -51,23 +51,23 @@ namespace App
       // The page count is read as a signed byte. Zero or a negative value skips the loop and
       // leaves Table and Entries as newly created.
       int num1 = (int) b.ReadSByte();
-      this.Table = TidalGateHolder.InvokeStatic();
-      this.Entries = SingletonHolder077.Call();
+      this.Table = new Hashtable();
+      this.Entries = new ArrayList();
       for (int index1 = 0; index1 < num1; ++index1)
       {
         PagedResult page = new PagedResult();
-        // Each new page is passed with its index and Table to ProtectedSelfRef64 before its fields
-        // are read. Each page also passes one integer to Entries.
-        ProtectedSelfRef64.InvokeInstance((object) this.Table, (object) index1, (object) page);
-        ProtectedSelfRef135.Invoke((object) this.Entries, (object) b.ReadInt());
+        // Each new page is stored in Table under its index before its fields are read. Each page
+        // also adds one integer to Entries.
+        this.Table[index1] = page;
+        this.Entries.Add(b.ReadInt());
         page.TotalCount = b.ReadSByte();
         page.PageNumber = b.ReadSByte();
         // A per-page item count, then that many signed bytes. For example, a count of 3 reads 3
         // more bytes into page.Items.
         int num2 = (int) b.ReadSByte();
-        page.Items = Loader.Call(num2);
+        page.Items = new ArrayList(num2);
         for (int index2 = 0; index2 < num2; ++index2)
-          ProtectedSelfRef135.Invoke((object) page.Items, (object) b.ReadSByte());
+          page.Items.Add(b.ReadSByte());
       }
       // Header and footer come after all the pages, so a wrong page count shifts these reads.
       this.Header = b.ReadUtf();

@@ -24,14 +24,14 @@ namespace App {
 				Payload= new TileInfo();
 				Options= new ConfigPacket();
 				Tags= new ExtraData();
-				Entries= SingletonHolder077.Call(); 
+				Entries= new ArrayList(); 
 				Payload.Version= buffer.ReadSByte(); 
 				Payload.Deserialize(buffer,false);
 				Options.Deserialize(buffer);
 				Tags.Deserialize(buffer);
 				Int32 count= buffer.ReadSByte(); 
 				for(Int32 index=0; index<count; index++){ 
-					ProtectedSelfRef135.Invoke(Entries,buffer.ReadString() );
+					Entries.Add(buffer.ReadString() );
 				} 
 			} 
 		}
@@ -39,14 +39,14 @@ namespace App {
 		public void Unsubscribe(AmfBuffer buffer) {
 			buffer.WriteBoolean(Enabled); 
 			if (Enabled){ 
-				buffer.WriteByte(SingletonHolder0322.Call(Payload.Version)); 
+				buffer.WriteByte(Convert.ToByte(Payload.Version)); 
 				Payload.Serialize(buffer,false);
 				Options.Serialize(buffer);
 				Tags.Serialize(buffer);
-				buffer.WriteByte((Byte)SingletonHolder086.Invoke(Entries)); 
+				buffer.WriteByte((Byte)Entries.Count); 
 				Int32 index;
-				for(index=0; index<SingletonHolder086.Invoke(Entries); index++){ 
-					String item= (String)SingletonHolder013.Invoke(Entries,index);
+				for(index=0; index<Entries.Count; index++){ 
+					String item= (String)Entries[index];
 					buffer.WriteString(item);
 				} 
 			} 

@@ -10,23 +10,23 @@ namespace App
 	{
 		/// <summary>
 		/// Copies in chunks of up to 2000 bytes and stops at the first read that returns zero or
-		/// less. GoldGateHolder runs on target after each write.
+		/// less. target is flushed after each write.
 		/// </summary>
 		public static void CopyStream(Stream source, Stream target)
 		{
 			byte[] buffer = new byte[2000];
 			int read;
-			while ((read = SingletonHolder0342.InvokeInstance(source, buffer, 0, 2000)) > 0)
+			while ((read = source.Read(buffer, 0, 2000)) > 0)
 			{
-				SingletonHolder144.InvokeInstance(target, buffer, 0, read);
-				GoldGateHolder.InvokeInstance(target);
+				target.Write(buffer, 0, read);
+				target.Flush();
 			}
 		}
 
 		public byte[] CompressMaximum(byte[] data)
 		{
-			MemoryStream input = SingletonHolder039.InvokeStatic(data);
-			MemoryStream output = Ticker.InvokeStatic();
+			MemoryStream input = new MemoryStream(data);
+			MemoryStream output = new MemoryStream();
 			// Differs from CompressFast only in passing 9 instead of 1.
 			global::CompressionStream compressor = new global::CompressionStream(output, 9);
 			try
@@ -36,16 +36,16 @@ namespace App
 			finally
 			{
 				// Runs even when copying throws, and always before output is read.
-				SingletonHolder005.InvokeInstance(compressor);
+				compressor.Close();
 			}
 
-			return MemoryStreamToArray.InvokeInstance(output);
+			return output.ToArray();
 		}
 
 		public byte[] CompressFast(byte[] data)
 		{
-			MemoryStream input = SingletonHolder039.InvokeStatic(data);
-			MemoryStream output = Ticker.InvokeStatic();
+			MemoryStream input = new MemoryStream(data);
+			MemoryStream output = new MemoryStream();
 			global::CompressionStream compressor = new global::CompressionStream(output, 1);
 			try
 			{
@@ -53,29 +53,29 @@ namespace App
 			}
 			finally
 			{
-				SingletonHolder005.InvokeInstance(compressor);
+				compressor.Close();
 			}
 
-			return MemoryStreamToArray.InvokeInstance(output);
+			return output.ToArray();
 		}
 
 		public byte[] Decompress(byte[] data)
 		{
 			int value = 0;
 			int endOfStream = -1;
-			MemoryStream input = SingletonHolder039.InvokeStatic(data);
-			MemoryStream output = Ticker.InvokeStatic();
+			MemoryStream input = new MemoryStream(data);
+			MemoryStream output = new MemoryStream();
 			DeflateBinaryReader reader = new DeflateBinaryReader(input);
 			// Reads one value at a time until -1 and writes each value as a byte.
-			while (!(endOfStream == (value = SilverGateHolder.InvokeInstance(reader))))
+			while (!(endOfStream == (value = reader.Read())))
 			{
 				byte current = (byte)value;
-				BrassFernHolder.InvokeInstance(output, current);
+				output.WriteByte(current);
 			}
 
-			ProtectedSelfRef23.InvokeInstance(reader);
-			SingletonHolder005.InvokeInstance(output);
-			return MemoryStreamToArray.InvokeInstance(output);
+			reader.Close();
+			output.Close();
+			return output.ToArray();
 		}
 		public StreamCompressor()
 		{

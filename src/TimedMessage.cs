@@ -24,7 +24,7 @@ namespace App
       if (!b.ReadBoolean())
         return;
       this.Payload = new AmfBuffer();
-      this.Payload.WriteBytes(b.ReadBytes((int) (b.Length() - LunarBeamHolder.Invoke(b.BaseStream()))));
+      this.Payload.WriteBytes(b.ReadBytes((int) (b.Length() - b.BaseStream().Position)));
       // Rewinds the copy so that readers start at its first byte.
       this.Payload.Seek(0L);
     }

@@ -24,7 +24,7 @@ namespace App.Tests
 				AppBootstrap.StateHolder.Initialize();
 				session = AppBootstrap.StateHolder.GetSettingsObject();
 				session.FlashHost.Shown += (sender, e) => shown.Set();
-				Subscriber.InvokeStatic(session);
+				Application.Run(session);
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.IsBackground = true;
