@@ -156,7 +156,7 @@ namespace App
         /// 10 and outAvail 4 it copies 4 bytes, leaving pending 6 and outAvail 0. When pending
         /// reaches 0, pendingOut goes back to 0 so the next fill starts at the buffer front.
         /// </summary>
-        internal void CopyFromWindow()
+        internal void FlushPending()
         {
             int length = deflater.pending;
             if (length > outAvail)
@@ -185,7 +185,7 @@ namespace App
         /// returns that count, or 0 when nothing is available. With inAvail 100 and size 30 it
         /// returns 30 and leaves inAvail 70. It needs deflater to be set.
         /// </summary>
-        internal int ReadOutput(byte[] buffer, int start, int size)
+        internal int ReadInput(byte[] buffer, int start, int size)
         {
             int length = inAvail;
             if (length > size)

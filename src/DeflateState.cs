@@ -48,7 +48,7 @@ namespace App
 			if (coder != null)
 			{
 				byte[] input = new byte[cs.inAvail];
-				int length = cs.ReadOutput(input, 0, input.Length);
+				int length = cs.ReadInput(input, 0, input.Length);
 				coder.Write(input, 0, length);
 				empty &= length == 0;
 				if (flush == Finish)
@@ -72,7 +72,7 @@ namespace App
 					AddPending(new byte[] { (byte)(check >> 24), (byte)(check >> 16), (byte)(check >> 8), (byte)check }, 4);
 				}
 			}
-			cs.CopyFromWindow();
+			cs.FlushPending();
 			return coder == null && pending == 0 ? StreamEnd : Ok;
 		}
 

@@ -5,7 +5,7 @@ namespace App
         /// <summary>
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer ca72a3a3783dd79b923a35c1bbe7176cb = null;
+        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -13,9 +13,9 @@ namespace App
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (ca72a3a3783dd79b923a35c1bbe7176cb != null))
+            if (disposing && (components != null))
             {
-                ca72a3a3783dd79b923a35c1bbe7176cb.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
