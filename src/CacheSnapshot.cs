@@ -24,13 +24,12 @@ namespace App {
 		public SnapshotHeader Header;
 		
 		private static String DefaultKey = StringTable.GetString(599);
-		[System.Runtime.CompilerServices.SpecialName]
-		public Int32 Priority() {
+		public Int32 Id() {
 			return PacketOpcodes.Opcode1361;
 		}
 		
 
-		public void Subscribe(AmfBuffer buffer) {
+		public void ReadFrom(AmfBuffer buffer) {
 			FileHeader fileHeader=null;
 			LinkedEntry linkedEntry=null;
 			Header=new SnapshotHeader(); 
@@ -104,7 +103,7 @@ namespace App {
 			} 
 		}
 
-		public void Unsubscribe(AmfBuffer buffer) {
+		public void WriteTo(AmfBuffer buffer) {
 			buffer.WriteBoolean(Header.IsActive); 
 			buffer.WriteInt32(Header.Revision); 
 			buffer.WriteInt32(Offset); 

@@ -1,7 +1,7 @@
 /*
  * Describes the client as a message tagged PacketOpcodes.Opcode1313: name, version, platform,
  * locale, a trusted flag and five integers. It can be both read from and written to an AmfBuffer.
- * Subscribe and Unsubscribe use the same field order, so a record written by one is restored
+ * ReadFrom and WriteTo use the same field order, so a record written by one is restored
  * exactly by the other.
  */
 namespace App
@@ -38,18 +38,18 @@ namespace App
     }
 
     /// <summary>
-    /// Leaves every field at its default until Subscribe fills them from a buffer.
+    /// Leaves every field at its default until ReadFrom fills them from a buffer.
     /// </summary>
     public ClientInfo()
     {
     }
 
-    public int Priority()
+    public int Id()
     {
       return PacketOpcodes.Opcode1313;
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
       this.Name = b.ReadUtf();
       this.Version = b.ReadUtf();
@@ -64,9 +64,9 @@ namespace App
     }
 
     /// <summary>
-    /// Any change to this order must be made in Subscribe as well, or reads will shift.
+    /// Any change to this order must be made in ReadFrom as well, or reads will shift.
     /// </summary>
-    public void Unsubscribe(AmfBuffer b)
+    public void WriteTo(AmfBuffer b)
     {
       b.WriteUtf(this.Name);
       b.WriteUtf(this.Version);

@@ -12,7 +12,7 @@ namespace App
     public string Title;
     public int Id;
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
       // Size is read before Type.
       this.Size = b.ReadSByte();

@@ -1,9 +1,9 @@
 /*
- * Declares observers that subscribe to and unsubscribe from AmfBuffer instances.
+ * Declares messages that are read from and written to AmfBuffer instances.
  */
 namespace App {
     public interface IObserver {
-        void Subscribe(AmfBuffer buffer);
-        void Unsubscribe(AmfBuffer buffer);
+        void ReadFrom(AmfBuffer buffer);
+        void WriteTo(AmfBuffer buffer);
     }
 }

@@ -1,9 +1,8 @@
 /*
- * Adds an integer Priority to IObserver, declared as a method marked SpecialName.
+ * Adds the message's integer id to IObserver.
  */
 namespace App {
     public interface IRankedObserver : IObserver {
-        [System.Runtime.CompilerServices.SpecialName]
-        int Priority();
+        int Id();
     }
 }

@@ -17,16 +17,16 @@ namespace App
 
     public NamedMessage()
     {
-      // Allocates an empty payload so Subscribe can append into it.
+      // Allocates an empty payload so ReadFrom can append into it.
       this.Payload = new AmfBuffer();
     }
 
-    public int Priority()
+    public int Id()
     {
       return PacketIds.PacketId2064;
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
       this.Name = b.ReadUtf();
       // When the flag is false, Payload becomes null, so sending it again writes false.
@@ -38,7 +38,7 @@ namespace App
       this.Payload.WriteBytes(b.ReadBytes((int) (b.Length() - b.Position())));
     }
 
-    public void Unsubscribe(AmfBuffer b)
+    public void WriteTo(AmfBuffer b)
     {
       b.WriteUtf(this.Name);
       if (this.Payload != null)

@@ -19,20 +19,20 @@ namespace App
       this.isDefault = g;
     }
 
-    public int Priority()
+    public int Id()
     {
       return PacketOpcodes.Opcode4624;
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
     }
 
     /// <summary>
-    /// Writes version, then channel, then the two booleans. Subscribe reads nothing, so the fields
+    /// Writes version, then channel, then the two booleans. ReadFrom reads nothing, so the fields
     /// stay as constructed.
     /// </summary>
-    public void Unsubscribe(AmfBuffer b)
+    public void WriteTo(AmfBuffer b)
     {
       b.WriteUtf(this.version);
       b.WriteUtf(this.channel);

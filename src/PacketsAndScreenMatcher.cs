@@ -29,16 +29,16 @@ namespace App
 			this.Payload = payload;
 		}
 
-		public int Priority()
+		public int Id()
 		{
 			return 1042;
 		}
 
-		public void Subscribe(AmfBuffer stream)
+		public void ReadFrom(AmfBuffer stream)
 		{
 		}
 
-		public void Unsubscribe(AmfBuffer stream)
+		public void WriteTo(AmfBuffer stream)
 		{
 			stream.WriteUtf(this.Text);
 			bool flag = this.Payload == null;
@@ -76,12 +76,12 @@ namespace App
 			this.Index = index;
 		}
 
-		public int Priority()
+		public int Id()
 		{
 			return 768;
 		}
 
-		public void Subscribe(AmfBuffer stream)
+		public void ReadFrom(AmfBuffer stream)
 		{
 			this.Label = stream.ReadUtf();
 			this.Index = stream.ReadByte();
@@ -90,7 +90,7 @@ namespace App
 			this.Right = stream.ReadInt();
 		}
 
-		public void Unsubscribe(AmfBuffer stream)
+		public void WriteTo(AmfBuffer stream)
 		{
 			stream.WriteUtf(this.Label);
 			stream.WriteByte((byte)this.Index);
@@ -115,12 +115,12 @@ namespace App
 		{
 		}
 
-		public int Priority()
+		public int Id()
 		{
 			return PacketIds.PacketId2048;
 		}
 
-		public void Subscribe(AmfBuffer stream)
+		public void ReadFrom(AmfBuffer stream)
 		{
 			this.Width = stream.ReadInt();
 			this.Name = stream.ReadUtf();
@@ -128,7 +128,7 @@ namespace App
 			this.Level = stream.ReadInt();
 		}
 
-		public void Unsubscribe(AmfBuffer stream)
+		public void WriteTo(AmfBuffer stream)
 		{
 			stream.WriteInt(this.Width);
 			stream.WriteUtf(this.Name);

@@ -1,7 +1,7 @@
 /*
  * A page reply read from an AmfBuffer: a cookie record, paging numbers, a list of pages, then
  * header and footer strings. Host and Path return the server and origin held in that cookie
- * record, so Subscribe must run before either is called.
+ * record, so ReadFrom must run before either is called.
  */
 using System.Collections;
 
@@ -29,7 +29,7 @@ namespace App
     public ArrayList Items;
 
     /// <summary>
-    /// These collections start empty. Subscribe replaces Table and Entries, and never fills Items.
+    /// These collections start empty. ReadFrom replaces Table and Entries, and never fills Items.
     /// </summary>
     public ResponseRecord()
     {
@@ -38,7 +38,7 @@ namespace App
       this.Entries = new ArrayList();
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
       this.Cookie = new CookieJar();
       this.Cookie.ReadFrom(b);

@@ -11,14 +11,13 @@ namespace App {
 
 		public ExtraData Tags;
 		
-		[System.Runtime.CompilerServices.SpecialName]
-		public Int32 Priority() {
+		public Int32 Id() {
 			return PacketIds.PacketId3152;
 		}
 
 		public bool Enabled = false;
 
-		public void Subscribe(AmfBuffer buffer) {
+		public void ReadFrom(AmfBuffer buffer) {
 			Enabled= buffer.ReadBoolean(); 
 			if (Enabled){ 
 				Payload= new TileInfo();
@@ -36,7 +35,7 @@ namespace App {
 			} 
 		}
 
-		public void Unsubscribe(AmfBuffer buffer) {
+		public void WriteTo(AmfBuffer buffer) {
 			buffer.WriteBoolean(Enabled); 
 			if (Enabled){ 
 				buffer.WriteByte(Convert.ToByte(Payload.Version)); 

@@ -13,15 +13,15 @@ namespace App
 		{
 			name = b;
 		}
-		public int Priority()
+		public int Id()
 		{
 			return 1044;
 		}
-		public void Subscribe(AmfBuffer b)
+		public void ReadFrom(AmfBuffer b)
 		{
 			Value = b.ReadUtf();
 		}
-		public void Unsubscribe(AmfBuffer b)
+		public void WriteTo(AmfBuffer b)
 		{
 			b.WriteByte((byte)(name.Length + 1));
 			b.WriteUtfBytes(name);

@@ -16,12 +16,12 @@ namespace App
       this.Path = f;
     }
 
-    public int Priority()
+    public int Id()
     {
       return PacketOpcodes.Opcode1808;
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
     }
 
@@ -29,7 +29,7 @@ namespace App
     /// Writes host, then path, then port, which differs from the constructor's order, so the
     /// reading side must follow this order.
     /// </summary>
-    public void Unsubscribe(AmfBuffer b)
+    public void WriteTo(AmfBuffer b)
     {
       b.WriteUtf(this.Host);
       b.WriteUtf(this.Path);

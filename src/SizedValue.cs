@@ -1,21 +1,21 @@
 /*
- * Holds one integer: Subscribe fills it from an AmfBuffer, Unsubscribe writes it out, and Priority
- * always returns 800 for ranking.
+ * Holds one integer: ReadFrom fills it from an AmfBuffer, WriteTo writes it out, and Id
+ * always returns 800.
  */
 using System;
 namespace App {
     public sealed class SizedValue : EncryptedMessage, IObserver, IRankedObserver {
         public int Value;
         /// <summary>
-        /// Leaves Value at 0 until Subscribe reads it from a buffer.
+        /// Leaves Value at 0 until ReadFrom reads it from a buffer.
         /// </summary>
         public SizedValue() {}
         public SizedValue(int b) { Value = b; }
-        public int Priority() { return 800; }
-        public void Subscribe(AmfBuffer b) {
+        public int Id() { return 800; }
+        public void ReadFrom(AmfBuffer b) {
             Value = b.ReadInt();
         }
-        public void Unsubscribe(AmfBuffer b) {
+        public void WriteTo(AmfBuffer b) {
             b.WriteInt(Value);
         }
     }

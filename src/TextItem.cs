@@ -1,6 +1,6 @@
 /*
- * Holds one Text string that Unsubscribe writes into the given AmfBuffer with WriteString.
- * Subscribe does nothing, and Priority always returns PacketOpcodes.Opcode320.
+ * Holds one Text string that WriteTo writes into the given AmfBuffer with WriteString.
+ * ReadFrom does nothing, and Id always returns PacketOpcodes.Opcode320.
  */
 using System;
 using App;
@@ -15,18 +15,17 @@ namespace App
 
         public string Text;
         #region IRankedObserver Members
-        [global::System.Runtime.CompilerServices.SpecialName]
-        public int Priority()
+        public int Id()
         {
             return PacketOpcodes.Opcode320;
         }
 
-        public void Subscribe(AmfBuffer stream)
+        public void ReadFrom(AmfBuffer stream)
         {
         }
         #endregion
 
-        public void Unsubscribe(AmfBuffer stream)
+        public void WriteTo(AmfBuffer stream)
         {
             stream.WriteString(Text);
         }        

@@ -7,18 +7,18 @@ namespace App
   {
     public string Text;
 
-    public int Priority()
+    public int Id()
     {
       return 544;
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
-      // Reads with the fixed argument 16, while Unsubscribe writes Text without one.
+      // Reads with the fixed argument 16, while WriteTo writes Text without one.
       this.Text = b.ReadUtfBytes(16);
     }
 
-    public void Unsubscribe(AmfBuffer b)
+    public void WriteTo(AmfBuffer b)
     {
       b.WriteUtfBytes(this.Text);
     }

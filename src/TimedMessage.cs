@@ -10,12 +10,12 @@ namespace App
     public AmfBuffer Payload;
     public bool HasPayload;
 
-    public int Priority()
+    public int Id()
     {
       return PacketIds.PacketId2065;
     }
 
-    public void Subscribe(AmfBuffer b)
+    public void ReadFrom(AmfBuffer b)
     {
       this.Name = b.ReadUtf();
       this.HasPayload = b.ReadBoolean();
@@ -29,7 +29,7 @@ namespace App
       this.Payload.Seek(0L);
     }
 
-    public void Unsubscribe(AmfBuffer b)
+    public void WriteTo(AmfBuffer b)
     {
     }
   }

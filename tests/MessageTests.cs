@@ -23,7 +23,7 @@ namespace App.Tests
 		private static AmfBuffer Written(IObserver message)
 		{
 			AmfBuffer buffer = new AmfBuffer();
-			message.Unsubscribe(buffer);
+			message.WriteTo(buffer);
 			buffer.Seek(0L);
 			return buffer;
 		}
@@ -31,7 +31,7 @@ namespace App.Tests
 		private static T RoundTrip<T>(IObserver message, T copy) where T : IObserver
 		{
 			AmfBuffer buffer = Written(message);
-			copy.Subscribe(buffer);
+			copy.ReadFrom(buffer);
 			Assert.Equal(buffer.Length(), buffer.Position());
 			return copy;
 		}
@@ -125,7 +125,7 @@ namespace App.Tests
 		public void HeaderRecordReadsSizeTypeIdCountAndTitle()
 		{
 			HeaderRecord header = new HeaderRecord();
-			header.Subscribe(Buffer(0xFE, 5, 0, 0, 1, 0, 0xFF, 0xFF, 0xFF, 0xFE, 0, 2, 0x6F, 0x6B));
+			header.ReadFrom(Buffer(0xFE, 5, 0, 0, 1, 0, 0xFF, 0xFF, 0xFF, 0xFE, 0, 2, 0x6F, 0x6B));
 			Assert.Equal(new object[] { -2, 5, 256, -2, "ok" }, new object[] { header.Size, header.Type, header.Id, header.Count, header.Title });
 		}
 
@@ -133,7 +133,7 @@ namespace App.Tests
 		public void ResponseRecordReadsItsCookieAndPages()
 		{
 			ResponseRecord response = new ResponseRecord();
-			response.Subscribe(Buffer(0, 4, 0x68, 0x6F, 0x73, 0x74, 0, 2, 0x2F, 0x70, 1, 2, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 20, 1, 2,
+			response.ReadFrom(Buffer(0, 4, 0x68, 0x6F, 0x73, 0x74, 0, 2, 0x2F, 0x70, 1, 2, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 20, 1, 2,
 				0, 0, 0, 7, 3, 1, 2, 5, 0xFF,
 				0, 0, 0, 8, 4, 2, 0,
 				0, 1, 0x48, 0, 1, 0x46));
@@ -150,11 +150,11 @@ namespace App.Tests
 		public void TimedMessageCopiesTheRestOnlyWhenTheSecondFlagIsSet()
 		{
 			TimedMessage message = new TimedMessage();
-			message.Subscribe(Buffer(0, 1, 0x6E, 0, 1, 0xAA, 0xBB));
+			message.ReadFrom(Buffer(0, 1, 0x6E, 0, 1, 0xAA, 0xBB));
 			Assert.Equal(new object[] { "n", false, 0L }, new object[] { message.Name, message.HasPayload, message.Payload.Position() });
 			Assert.Equal(new byte[] { 0xAA, 0xBB }, Bytes(message.Payload));
 			message = new TimedMessage();
-			message.Subscribe(Buffer(0, 1, 0x6E, 1, 0, 0xAA));
+			message.ReadFrom(Buffer(0, 1, 0x6E, 1, 0, 0xAA));
 			Assert.True(message.HasPayload);
 			Assert.Null(message.Payload);
 		}
