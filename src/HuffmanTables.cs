@@ -267,14 +267,14 @@ namespace App
 			int[] used = new int[1];
 			int[] values = new int[19];
 			result = BuildHuffmanTable(codeLengths, 0, 19, 19, null, null, tableStart, lookupBits, table, used, values);
-			if (result == -3)
+			if (result == ResultDataError)
 			{
 				stream.Message = StringTable.GetString(26760);
 			}
-			else if (result == -5 || lookupBits[0] == 0)
+			else if (result == ResultBufferError || lookupBits[0] == 0)
 			{
 				stream.Message = StringTable.GetString(26839);
-				result = -3;
+				result = ResultDataError;
 			}
 
 			return result;
@@ -288,16 +288,16 @@ namespace App
 			// Symbols 0 to 256 are stored directly; 257 and above use LengthBaseTable and
 			// LengthExtraBits.
 			result = BuildHuffmanTable(codeLengths, 0, literalCount, 257, LengthBaseTable, LengthExtraBits, literalTable, literalBits, table, used, values);
-			if (!(result == 0 && literalBits[0] != 0))
+			if (!(result == ResultOk && literalBits[0] != 0))
 			{
-				if (result == -3)
+				if (result == ResultDataError)
 				{
 					stream.Message = StringTable.GetString(26910);
 				}
-				else if (result != -4)
+				else if (result != ResultMemoryError)
 				{
 					stream.Message = StringTable.GetString(26979);
-					result = -3;
+					result = ResultDataError;
 				}
 				return result;
 			}
@@ -306,26 +306,26 @@ namespace App
 			// land after the literal tables. A zero width is allowed only when literalCount is at
 			// most 257.
 			result = BuildHuffmanTable(codeLengths, literalCount, distanceCount, 0, DistanceBaseTable, DistanceExtraBits, distanceTable, distanceBits, table, used, values);
-			if (!(result == 0 && (distanceBits[0] != 0 || literalCount <= 257)))
+			if (!(result == ResultOk && (distanceBits[0] != 0 || literalCount <= 257)))
 			{
-				if (result == -3)
+				if (result == ResultDataError)
 				{
 					stream.Message = StringTable.GetString(27040);
 				}
-				else if (result == -5)
+				else if (result == ResultBufferError)
 				{
 					stream.Message = StringTable.GetString(27097);
-					result = -3;
+					result = ResultDataError;
 				}
-				else if (result != -4)
+				else if (result != ResultMemoryError)
 				{
 					stream.Message = StringTable.GetString(27146);
-					result = -3;
+					result = ResultDataError;
 				}
 				return result;
 			}
 
-			return 0;
+			return ResultOk;
 		}
 
 		/// <summary>
@@ -333,11 +333,11 @@ namespace App
 		/// </summary>
 		internal static int GetFixedTables(int[] literalBits, int[] distanceBits, int[][] literalTable, int[][] distanceTable, CompressionStream stream)
 		{
-			literalBits[0] = 9;
-			distanceBits[0] = 5;
+			literalBits[0] = LiteralTreeBits;
+			distanceBits[0] = DistanceTreeBits;
 			literalTable[0] = FixedLiteralCodes;
 			distanceTable[0] = FixedDistanceCodes;
-			return 0;
+			return ResultOk;
 		}
 
 		static HuffmanTables()
@@ -354,12 +354,12 @@ namespace App
 			{
 				lengths[symbol] = symbol < 144 ? 8 : symbol < 256 ? 9 : symbol < 280 ? 7 : 8;
 			}
-			FixedLiteralCodes = BuildFixedTable(lengths, 288, 257, LengthBaseTable, LengthExtraBits, 9);
+			FixedLiteralCodes = BuildFixedTable(lengths, 288, 257, LengthBaseTable, LengthExtraBits, LiteralTreeBits);
 			for (int symbol = 0; symbol < 30; symbol++)
 			{
 				lengths[symbol] = 5;
 			}
-			FixedDistanceCodes = BuildFixedTable(lengths, 30, 0, DistanceBaseTable, DistanceExtraBits, 5);
+			FixedDistanceCodes = BuildFixedTable(lengths, 30, 0, DistanceBaseTable, DistanceExtraBits, DistanceTreeBits);
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ namespace App {
         /// </summary>
         public SizedValue() {}
         public SizedValue(int b) { Value = b; }
-        public int Id() { return 800; }
+        public int Id() { return PacketIds.PacketId800; }
         public void ReadFrom(AmfBuffer b) {
             Value = b.ReadInt();
         }

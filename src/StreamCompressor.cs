@@ -16,7 +16,7 @@ namespace App
 		{
 			byte[] buffer = new byte[2000];
 			int read;
-			while ((read = source.Read(buffer, 0, 2000)) > 0)
+			while ((read = source.Read(buffer, 0, buffer.Length)) > 0)
 			{
 				target.Write(buffer, 0, read);
 				target.Flush();

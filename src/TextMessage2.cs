@@ -9,7 +9,7 @@ namespace App
 
     public int Id()
     {
-      return 544;
+      return PacketIds.PacketId544;
     }
 
     public void ReadFrom(AmfBuffer b)
