@@ -20,21 +20,20 @@ namespace App
     public int Width;
 
     /// <summary>
-    /// Arguments follow the wire order, not the declaration order: b to g are the four strings and
-    /// the flag, and i to m are Width, Height, Depth, Flags and Extra.
+    /// Arguments follow the wire order, not the declaration order.
     /// </summary>
-    public ClientInfo(string b, string e, string f, string g, bool h, int i, int j, int k, int l, int m)
+    public ClientInfo(string name, string version, string platform, string locale, bool isTrusted, int width, int height, int depth, int flags, int extra)
     {
-      this.Name = b;
-      this.Version = e;
-      this.Platform = f;
-      this.Locale = g;
-      this.IsTrusted = h;
-      this.Width = i;
-      this.Height = j;
-      this.Depth = k;
-      this.Flags = l;
-      this.Extra = m;
+      this.Name = name;
+      this.Version = version;
+      this.Platform = platform;
+      this.Locale = locale;
+      this.IsTrusted = isTrusted;
+      this.Width = width;
+      this.Height = height;
+      this.Depth = depth;
+      this.Flags = flags;
+      this.Extra = extra;
     }
 
     /// <summary>

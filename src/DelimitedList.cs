@@ -7,10 +7,10 @@ namespace App
 	public sealed class DelimitedList
 	{
 		private ArrayList items;
-		private string separator;
-		public DelimitedList(string b)
+		private string name;
+		public DelimitedList(string name)
 		{
-			separator = b;
+			this.name = name;
 		}
 		internal void Add(object b)
 		{
@@ -21,7 +21,7 @@ namespace App
 		public override string ToString()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("Name = ").Append(separator).Append("; ");
+			stringBuilder.Append("Name = ").Append(name).Append("; ");
 			if (items != null && items.Count > 0)
 			{
 				stringBuilder.Append("Versions = ").Append("; ");
@@ -49,9 +49,9 @@ namespace App
 				return new object[0];
 			return (object[])items.ToArray(typeof(object));
 		}
-		public string Separator()
+		public string Name()
 		{
-			return separator;
+			return name;
 		}
 	}
 }

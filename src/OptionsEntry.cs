@@ -11,12 +11,12 @@ namespace App
     private bool isDefault;
     private string version;
 
-    public OptionsEntry(string b, string e, bool f, bool g)
+    public OptionsEntry(string version, string channel, bool isEnabled, bool isDefault)
     {
-      this.version = b;
-      this.channel = e;
-      this.isEnabled = f;
-      this.isDefault = g;
+      this.version = version;
+      this.channel = channel;
+      this.isEnabled = isEnabled;
+      this.isDefault = isDefault;
     }
 
     public int Id()

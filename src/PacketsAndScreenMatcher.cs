@@ -427,7 +427,7 @@ namespace App
 			return true;
 		}
 
-		public static Point FindTemplate(Bitmap bitmapMain, Bitmap bitmapPattern, Color colorDarkness)
+		public static Point FindTemplate(Bitmap bitmapMain, Bitmap bitmapPattern, Color tolerance)
 		{
 			Color[,] array = new Color[bitmapPattern.Height, bitmapPattern.Width];
 			for (int i = 0; i < bitmapPattern.Height; i++)
@@ -441,7 +441,7 @@ namespace App
 			{
 				for (int j = 0; j < bitmapMain.Width - bitmapPattern.Width + 1; j++)
 				{
-					if (ScreenMatcher.MatchesAt(bitmapMain, array, new Point(j, i), colorDarkness))
+					if (ScreenMatcher.MatchesAt(bitmapMain, array, new Point(j, i), tolerance))
 					{
 						return new Point(j, i);
 					}

@@ -9,11 +9,11 @@ namespace App
     public int Port;
     public string Path;
 
-    public ServerAddress(string b, int e, string f)
+    public ServerAddress(string host, int port, string path)
     {
-      this.Host = b;
-      this.Port = e;
-      this.Path = f;
+      this.Host = host;
+      this.Port = port;
+      this.Path = path;
     }
 
     public int Id()
