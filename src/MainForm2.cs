@@ -27,7 +27,7 @@ namespace App
         {
             if (!this.Focused)
             {
-                bool flashed = FlashWindow(this.Handle, true);
+                FlashWindow(this.Handle, true);
             }
         }
 

@@ -30,7 +30,7 @@ namespace App
 				running = false;
 				workerThread.Join();
 				workerThread = null;
-				DialogResult result = MessageBox.Show("Please disable power saving setting.");
+				MessageBox.Show("Please disable power saving setting.");
 			}
 		}
 		public void Reset()
